@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty; adds nothing to the animator states it is attached to.
+/// </summary>
+public class KunaiBehaviour : StateMachineBehaviour
+{
+
+}
