@@ -26,8 +26,8 @@ public class Player2Animation : MonoBehaviour
                 // Convert.ToInt32 throws if the text is not a whole number.
                 deger = System.Convert.ToInt32(GameObject.FindGameObjectWithTag("score2").GetComponent<TextMesh>().text);
             }
-         // can 100 gives bar scale 1; each 10-point hit shrinks it by 0.1.
-         float value = can / 100;
+         // can 100 gives bar scale 1; each 10-point hit shrinks it by 0.1, down to 0.
+         float value = can < 0 ? 0 : can / 100;
          canbaric.transform.localScale = new Vector3(value, 1, 1);
          // Set every frame, so raising can back to 1 or more clears dead.
          if(can < 1)

@@ -17,7 +17,7 @@ public class PlayerAnimation : MonoBehaviour
     void Update()
     {
          // Bar width follows can: 100 gives scale 1, 50 gives 0.5.
-         float value = can / 100;
+         float value = can < 0 ? 0 : can / 100;
          canbaric.transform.localScale = new Vector3(value, 1, 1);
          if(can < 1)
          {
