@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System;
 
 public class Player2Animation : MonoBehaviour
 {
@@ -41,7 +40,7 @@ public class Player2Animation : MonoBehaviour
     }
     public void throwKunai(int value)
     {
-        Vector2 position = new Vector3(transform.position.x + -1.2f, transform.position.y + 0.4f, transform.position.z);
+        Vector2 position = new Vector3(transform.position.x - 1.2f, transform.position.y + 0.4f, transform.position.z);
         Instantiate(kunaiPrefab,position,Quaternion.Euler(new Vector3(0,0,-180)));
     }
 

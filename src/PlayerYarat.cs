@@ -350,7 +350,7 @@ public class PlayerYarat : MonoBehaviour
             playerscriptmen.kunaiAttack();
             Oyun();
             Debug.Log("Dogru Cevap");
-            cg.score = cg.score + 1; ;
+            cg.score = cg.score + 1;
         }
         else
         {
@@ -367,7 +367,7 @@ public class PlayerYarat : MonoBehaviour
             playerscriptmen.kunaiAttack();
             Oyun();
             Debug.Log("Dogru Cevap");
-            cg.score = cg.score + 1; ;
+            cg.score = cg.score + 1;
         }
         else
         {
@@ -384,7 +384,7 @@ public class PlayerYarat : MonoBehaviour
             playerscriptmen.kunaiAttack();
             Oyun();
             Debug.Log("Dogru Cevap");
-            cg.score = cg.score + 1; ;
+            cg.score = cg.score + 1;
         }
         else
         {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Shows player 2 at one of six places, chosen by the text of the "score2" TextMesh.
