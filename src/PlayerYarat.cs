@@ -398,8 +398,7 @@ public class PlayerYarat : MonoBehaviour
     /// </summary>
     private void Random1()
     {
-        int ran;
-        ran = UnityEngine.Random.Range(0, 200);
+        int ran = Random.Range(0, 200);
         int[] ranDiz = new int[4];
 
         ranDiz[0] = ran;
@@ -431,8 +430,7 @@ public class PlayerYarat : MonoBehaviour
     /// </summary>
     private void Random12()
     {
-        int ran;
-        ran = UnityEngine.Random.Range(0, 4);
+        int ran = Random.Range(0, 4);
         int[] ranDiz = new int[4];
 
         ranDiz[0] = ran;
