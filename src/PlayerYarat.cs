@@ -14,7 +14,7 @@ public class PlayerYarat : MonoBehaviour
     public GameObject panel, panel2;
     public Text playermoney;
     /// <summary>
-    /// Four answer choices. Slots 0-2 are distractors from Random1, and Oyun always overwrites slot
+    /// Four answer choices. Slots 0-2 are distractors from RandomSayi, and Oyun always overwrites slot
     /// 3 with the correct result.
     /// </summary>
     private int[] randomsayi = new int[4];
@@ -235,8 +235,8 @@ public class PlayerYarat : MonoBehaviour
     public void Oyun()
     {
         
-        Random1(); //aynı rastgele sayı denk gelmesin diye
-        Random12();//aynı rastgele button denk denk gelmesin diye
+        RandomSayi(); //aynı rastgele sayı denk gelmesin diye
+        RandomButton();//aynı rastgele button denk denk gelmesin diye
         
         if (oyun1)
         {
@@ -396,7 +396,7 @@ public class PlayerYarat : MonoBehaviour
     /// <summary>
     /// Fills four distractors from 0..199. A draw that matches an earlier entry is made again.
     /// </summary>
-    private void Random1()
+    private void RandomSayi()
     {
         int ran = Random.Range(0, 200);
         int[] ranDiz = new int[4];
@@ -428,7 +428,7 @@ public class PlayerYarat : MonoBehaviour
     /// Builds a random order of 0..3 the same way: draws that repeat are made again until all four
     /// are used.
     /// </summary>
-    private void Random12()
+    private void RandomButton()
     {
         int ran = Random.Range(0, 4);
         int[] ranDiz = new int[4];
