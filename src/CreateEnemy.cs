@@ -11,7 +11,7 @@ public class CreateEnemy:MonoBehaviour {
 
     // Start is called before the first frame update
     private void Start() {
-        CreatTriangle();
+        CreateTriangle();
     }
 
     private void Update() {
@@ -20,7 +20,7 @@ public class CreateEnemy:MonoBehaviour {
 
 
 
-    private void CreatTriangle()
+    private void CreateTriangle()
     {
         // True spawns at (0, 2, 0) and clears the flag; false spawns at (5, 2, 0).
         if (kullanildimi)
