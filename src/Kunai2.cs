@@ -8,7 +8,7 @@ public class Kunai2 : MonoBehaviour
     private float speed;
     private Rigidbody2D myRigidbody;
     private Vector2 direction;
-    int x=-180;
+    int angle=-180;
     // Start is called before the first frame update
     void Start()
     {
@@ -20,10 +20,10 @@ public class Kunai2 : MonoBehaviour
     void FixedUpdate()
     {
         myRigidbody.velocity = direction * speed;
-        x -= 10;
+        angle -= 10;
         // Each physics step turns the blade 10 more degrees, so it spins; starting at -180 matches
         // the spawn rotation used in Player2Animation.
-        gameObject.transform.eulerAngles = new Vector3(0, 0, x);
+        gameObject.transform.eulerAngles = new Vector3(0, 0, angle);
     }
     // Update is called once per frame
     void Update()
