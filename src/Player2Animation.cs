@@ -9,8 +9,8 @@ public class Player2Animation : MonoBehaviour
     public float can = 100f;
     [SerializeField]
     private GameObject kunaiPrefab;
-    // Start is called before the first frame update
     int deger = 0;
+    // Start is called before the first frame update
     void Start()
     {
          myAnimator = GetComponent<Animator>();
